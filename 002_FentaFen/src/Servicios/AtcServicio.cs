@@ -1,0 +1,25 @@
+using Newtonsoft.Json;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace FentaFen.Servicios
+{
+    public class AtcServicio
+    {
+        public async Task<bool> GetAuth(int user, string psw)
+        {
+            HelperAPI oHelperAPI = new HelperAPI();
+            var requestResult = await oHelperAPI.ClientRequestGetAuth("api/Atc",user,psw);            
+            if (requestResult)
+            {
+                var _Dato = Convert.ToBoolean(oHelperAPI.Mensaje);
+                return _Dato;
+            }
+            else
+            {
+                throw new Exception(oHelperAPI.Mensaje);
+            }
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using Newtonsoft.Json;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace FentaFen.Servicios
+{
+    public class CodigoBarraServicio
+    {
+        public async Task<string> registrarCodigoBarraUser(string codigo, int program, int user)
+        {
+            HelperAPI oHelperAPI = new HelperAPI();
+            var regBarCode = JsonConvert.SerializeObject(new
+            {
+                codigo = codigo,
+                program = program,
+                user = user
+            });
+            var requestResult = await oHelperAPI.ClientePostBarCode(regBarCode);
+
+            return oHelperAPI.Mensaje;
+        }
+
+        public async Task<string> registrarCodigoBarraAtc(string codigo, int program,int atc, int reseller)
+        {
+            HelperAPI oHelperAPI = new HelperAPI();
+            var regBarCode = JsonConvert.SerializeObject(new
+            {
+                codigo = codigo,
+                program = program,
+                atc = atc,
+                reseller = reseller
+            });
+            var requestResult = await oHelperAPI.ClientePostBarCode(regBarCode);
+
+            return oHelperAPI.Mensaje;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using ElvitixPlus.DomainModel.Catalogos;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace FentaFen.Servicios
+{
+    public class ProgramServicio
+    {
+        public async Task<List<CATT_PROGRAM_DTO>> GetPrograms()
+        {
+            HelperAPI oHelperAPI = new HelperAPI();
+            var requestResult = await oHelperAPI.ClientRequestGet("api/Program");
+            if (requestResult)
+            {
+                var _ListDato = JsonConvert.DeserializeObject<List<CATT_PROGRAM_DTO>>(oHelperAPI.Mensaje);
+                return _ListDato;
+            }
+            else
+            {
+                throw new Exception(oHelperAPI.Mensaje);
+            }
+        }
+    }
+}
