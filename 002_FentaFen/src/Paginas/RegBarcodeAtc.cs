@@ -1,6 +1,4 @@
 using ElvitixPlus.DomainModel.Catalogos;
-using ElvitixPlus.DomainModel.Usuario;
-using FentaFen.Classes;
 using FentaFen.Controles;
 using FentaFen.Servicios;
 using Newtonsoft.Json;
