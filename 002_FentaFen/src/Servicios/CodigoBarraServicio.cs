@@ -12,7 +12,7 @@ namespace FentaFen.Servicios
             HelperAPI oHelperAPI = new HelperAPI();
             var regBarCode = JsonConvert.SerializeObject(new
             {
-                codigo = codigo,
+                barcode = codigo,
                 program = program,
                 user = user
             });
@@ -26,7 +26,7 @@ namespace FentaFen.Servicios
             HelperAPI oHelperAPI = new HelperAPI();
             var regBarCode = JsonConvert.SerializeObject(new
             {
-                codigo = codigo,
+                barcode = codigo,
                 program = program,
                 atc = atc,
                 reseller = reseller

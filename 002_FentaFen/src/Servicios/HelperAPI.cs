@@ -9,12 +9,14 @@ namespace FentaFen.Servicios
     {
         public string Mensaje { get; private set; }
 
+        static string BaseAddress => Environment.GetEnvironmentVariable("FENTAFEN_API") ?? "http://api.servicio.example";
+
         public async Task<bool> ClientRequestGet(string RequestURI)
         {
             try
             {
                 HttpClient oRequestClient = new HttpClient(new ModernHttpClient.NativeMessageHandler());
-                oRequestClient.BaseAddress = new Uri("http://api.servicio.example");
+                oRequestClient.BaseAddress = new Uri(BaseAddress);
                 oRequestClient.DefaultRequestHeaders.Accept.Clear();
                 oRequestClient.DefaultRequestHeaders.Accept.Add(
                 new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
@@ -39,7 +41,7 @@ namespace FentaFen.Servicios
             try
             {
                 HttpClient oRequestClient = new HttpClient(new ModernHttpClient.NativeMessageHandler());
-                oRequestClient.BaseAddress = new Uri("http://api.servicio.example");
+                oRequestClient.BaseAddress = new Uri(BaseAddress);
                 oRequestClient.DefaultRequestHeaders.Accept.Clear();
                 oRequestClient.DefaultRequestHeaders.Accept.Add(
                 new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
@@ -64,7 +66,7 @@ namespace FentaFen.Servicios
             try
             {
                 HttpClient oRequestClient = new HttpClient(new ModernHttpClient.NativeMessageHandler());
-                oRequestClient.BaseAddress = new Uri("http://api.servicio.example");
+                oRequestClient.BaseAddress = new Uri(BaseAddress);
                 oRequestClient.DefaultRequestHeaders.Accept.Clear();
                 oRequestClient.DefaultRequestHeaders.Accept.Add(
                 new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
@@ -88,7 +90,7 @@ namespace FentaFen.Servicios
             try
             {
                 System.Net.Http.HttpClient instance = new System.Net.Http.HttpClient(new ModernHttpClient.NativeMessageHandler());
-                instance.BaseAddress = new Uri("http://api.servicio.example");
+                instance.BaseAddress = new Uri(BaseAddress);
 
                 var stringContent = new StringContent(request);
                 var response = await instance.PostAsync("api/Barcode/", stringContent).ConfigureAwait(false);
