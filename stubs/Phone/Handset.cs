@@ -28,7 +28,14 @@ namespace Phone
             this.screen = screen;
             Device.PlatformServices = new PlatformServices();
             SynchronizationContext.SetSynchronizationContext(ui);
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => ShowAlert(alert));
+            // Only the alerts of this handset's app, the current one.
+            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) =>
+            {
+                if (Application.Current == App)
+                {
+                    ShowAlert(alert);
+                }
+            });
             App = new FentaFen.App();
             var navigation = (NavigationPage)App.MainPage;
             navigation.IsPlatformEnabled = true;
