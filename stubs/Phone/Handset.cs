@@ -81,8 +81,8 @@ namespace Phone
                     case Picker picker when picker.Items.Contains(text): picker.SelectedIndex = picker.Items.IndexOf(text); break;
                     case Button button: ((IButtonController)button).SendClicked(); break;
                     case Switch toggle: toggle.IsToggled = !toggle.IsToggled; break;
-                    case View tapped when tapped.GestureRecognizers.OfType<TapGestureRecognizer>().Any():
-                        tapped.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(tapped);
+                    case View tapped when tapped.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap:
+                        tap.SendTapped(tapped);
                         break;
                     default: screen.WriteLine($"?? nothing to do with '{line}'"); break;
                 }
@@ -121,10 +121,11 @@ namespace Phone
             var page = Top;
             page.IsPlatformEnabled = true;
             screen.WriteLine($"== {(string.IsNullOrEmpty(page.Title) ? page.GetType().Name : page.Title)} ==");
+            var firstTime = shown.Add(page);
             foreach (var view in Views(page))
             {
                 screen.WriteLine("  " + Describe(view));
-                if (shown.Contains(page))
+                if (!firstTime)
                 {
                     continue;
                 }
@@ -140,7 +141,6 @@ namespace Phone
                     ((System.Collections.Specialized.INotifyCollectionChanged)picker.Items).CollectionChanged += (s, e) => screen.WriteLine("  " + Describe(picker));
                 }
             }
-            shown.Add(page);
         }
 
         static IEnumerable<View> Views(Element element)
