@@ -30,6 +30,10 @@ namespace FentaFen.Tests
         {
             var phone = Phone("txtUsuario 100", "txtPsw wrong", "Acceder");
             Assert.Equal("Usuario/Contraseña inválidos", phone.Alerts.Last().Message);
+            // The whole password is sent, even a character that ends a URL's path.
+            phone.Do("txtPsw norte100#1");
+            phone.Do("Acceder");
+            Assert.Equal(2, phone.Alerts.Count);
             phone.Do("txtPsw norte100");
             phone.Do("Acceder");
             Assert.Equal("Distribuidor", phone.Top.Title);
@@ -41,6 +45,11 @@ namespace FentaFen.Tests
             var phone = Phone("swtRepresentante", "txtUsuario 201", "txtPsw luis201", "Acceder");
             Assert.Equal("Representate", phone.Top.Title);
             Assert.Equal(new[] { "12-Botica del Puerto" }, ((Picker)phone.Find("pckPickerReseller")).Items);
+            // The page opens while the server fails: each list that can't load is reported.
+            Environment.SetEnvironmentVariable("FENTAFEN_API", Api + "/nada/");
+            phone.Top.Navigation.PushAsync(new Paginas.RegBarcodeAtc(201));
+            phone.Do("txtCodigoBarraAtc 7501000000011");
+            Assert.Equal(2, phone.Alerts.Count(a => a.Message == "El servidor respondió con error 404"));
         }
 
         [Fact]
@@ -55,6 +64,11 @@ namespace FentaFen.Tests
             phone.Do("Registrar");
             Assert.DoesNotContain("Aprobado", answer.Text);
             Assert.Equal(Color.Red, answer.TextColor);
+            Environment.SetEnvironmentVariable("FENTAFEN_API", Api + "/nada/");
+            phone.Do("txtCodigoBarraUser 7501000000035");
+            phone.Do("Registrar");
+            Assert.Equal("El servidor respondió con error 404", answer.Text);
+            Assert.True(phone.Find("btnRegistrarUser").IsEnabled);
         }
 
         [Fact]
@@ -65,6 +79,10 @@ namespace FentaFen.Tests
             phone.Do("pckPickerReseller 10-Farmacia Centro");
             phone.Do("Registrar");
             Assert.Contains("Aprobado", ((Label)phone.Find("lblRespuestaAtc")).Text);
+            Environment.SetEnvironmentVariable("FENTAFEN_API", Api + "/nada/");
+            phone.Do("txtCodigoBarraAtc 7501000000042");
+            phone.Do("Registrar");
+            Assert.Equal("El servidor respondió con error 404", ((Label)phone.Find("lblRespuestaAtc")).Text);
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace FentaFen.Paginas
 			pckPickerReseller = new MyPicker() { AutomationId = "pckPickerReseller", Title = "Reseller", VerticalOptions = LayoutOptions.StartAndExpand, };
 			lblRespuesta = new Label { AutomationId = "lblRespuestaAtc", Text = "", HorizontalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Blue, FontSize = 15 };
 			// These loads are async void and are not awaited. The constructor finishes before the
-			// pickers are filled, and any error while loading is not seen here.
+			// pickers are filled, and an error while loading is shown by the load in an alert.
 			cargaProrgrams();
 			cargaResellers();
 
@@ -272,13 +272,20 @@ namespace FentaFen.Paginas
 		private async void cargaResellers()
 		{
 
-			var servicioReseller = new ResellerServicio();
-
-			resellers = await servicioReseller.GetResellers(user);
-
-			foreach (var r in resellers)
+			try
 			{
-				pckPickerReseller.Items.Add(r.RESELLER_ID + "-" + r.RESELLER_NAME);
+				var servicioReseller = new ResellerServicio();
+
+				resellers = await servicioReseller.GetResellers(user);
+
+				foreach (var r in resellers)
+				{
+					pckPickerReseller.Items.Add(r.RESELLER_ID + "-" + r.RESELLER_NAME);
+				}
+			}
+			catch (Exception oError)
+			{
+				await DisplayAlert("Error", oError.Message, "Aceptar");
 			}
 
 
@@ -288,13 +295,20 @@ namespace FentaFen.Paginas
 		private async void cargaProrgrams()
 		{
 
-			var servicioProgram = new ProgramServicio();
-
-			programs = await servicioProgram.GetPrograms();
-
-			foreach (var p in programs)
+			try
 			{
-				pckPicker.Items.Add(p.PROGRAM_ID + "-" + p.PROGRAM_NAME);
+				var servicioProgram = new ProgramServicio();
+
+				programs = await servicioProgram.GetPrograms();
+
+				foreach (var p in programs)
+				{
+					pckPicker.Items.Add(p.PROGRAM_ID + "-" + p.PROGRAM_NAME);
+				}
+			}
+			catch (Exception oError)
+			{
+				await DisplayAlert("Error", oError.Message, "Aceptar");
 			}
 
 

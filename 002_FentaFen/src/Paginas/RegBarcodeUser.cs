@@ -48,7 +48,7 @@ namespace FentaFen.Paginas
                 VerticalOptions = LayoutOptions.StartAndExpand
             };
             // Loading is fire-and-forget, so the constructor returns before the picker is filled
-            // and items appear once the service replies.
+            // and items appear once the service replies, or an alert shows why they can't.
             cargaProrgrams();
             lblRespuesta = new Label
             {
@@ -207,11 +207,18 @@ namespace FentaFen.Paginas
         }
         async void cargaProrgrams()
         {
-            ProgramServicio prServ = new ProgramServicio();
-            programs = await prServ.GetPrograms();
-            foreach (CATT_PROGRAM_DTO c in programs)
+            try
             {
-                pckPicker.Items.Add(c.PROGRAM_ID + "-" + c.PROGRAM_NAME);
+                ProgramServicio prServ = new ProgramServicio();
+                programs = await prServ.GetPrograms();
+                foreach (CATT_PROGRAM_DTO c in programs)
+                {
+                    pckPicker.Items.Add(c.PROGRAM_ID + "-" + c.PROGRAM_NAME);
+                }
+            }
+            catch (Exception oError)
+            {
+                await DisplayAlert("Error", oError.Message, "Aceptar");
             }
         }
     }

@@ -9,7 +9,9 @@ namespace FentaFen.Servicios
     {
         public string Mensaje { get; private set; }
 
-        static string BaseAddress => Environment.GetEnvironmentVariable("FENTAFEN_API") ?? "http://api.servicio.example";
+        static string BaseAddress => Environment.GetEnvironmentVariable("FENTAFEN_API") ?? "https://api.servicio.example";
+
+        const string ErrorDelServidor = "El servidor respondió con error ";
 
         public async Task<bool> ClientRequestGet(string RequestURI)
         {
@@ -26,7 +28,11 @@ namespace FentaFen.Servicios
                     var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     Mensaje = data;
                 } 
-                return true;
+                else
+                {
+                    Mensaje = ErrorDelServidor + (int)response.StatusCode;
+                }
+                return response.IsSuccessStatusCode;
             }
             catch (Exception)
             {
@@ -45,13 +51,17 @@ namespace FentaFen.Servicios
                 oRequestClient.DefaultRequestHeaders.Accept.Clear();
                 oRequestClient.DefaultRequestHeaders.Accept.Add(
                 new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
-                var response = await oRequestClient.GetAsync(string.Format("{0}/{1}/{2}",RequestURI,id,psw)).ConfigureAwait(false);
+                var response = await oRequestClient.GetAsync(string.Format("{0}/{1}/{2}",RequestURI,id,Uri.EscapeDataString(psw))).ConfigureAwait(false);
                 if (response.IsSuccessStatusCode)
                 {
                     var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     Mensaje = data;
                 }
-                return true;
+                else
+                {
+                    Mensaje = ErrorDelServidor + (int)response.StatusCode;
+                }
+                return response.IsSuccessStatusCode;
             }
             catch (Exception)
             {
@@ -76,7 +86,11 @@ namespace FentaFen.Servicios
                     var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     Mensaje = data;
                 }
-                return true;
+                else
+                {
+                    Mensaje = ErrorDelServidor + (int)response.StatusCode;
+                }
+                return response.IsSuccessStatusCode;
             }
             catch (Exception)
             {
@@ -99,7 +113,11 @@ namespace FentaFen.Servicios
                     var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     Mensaje = data;
                 }
-                return true;
+                else
+                {
+                    Mensaje = ErrorDelServidor + (int)response.StatusCode;
+                }
+                return response.IsSuccessStatusCode;
             }
             catch (Exception)
             {
