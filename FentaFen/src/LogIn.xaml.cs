@@ -47,8 +47,8 @@ namespace FentaFen
                 }
                 else
                 {
-                    AtcServicio oUserServicio = new AtcServicio();
-                    isValidUsr = await oUserServicio.GetAuth(Convert.ToInt32(txtUsuario.Text), txtPsw.Text);
+                    AtcServicio oAtcServicio = new AtcServicio();
+                    isValidUsr = await oAtcServicio.GetAuth(Convert.ToInt32(txtUsuario.Text), txtPsw.Text);
                 }
                 Login.IsEnabled = true;
                 waitActivityIndicator.IsRunning = false;

@@ -6,10 +6,10 @@ namespace FentaFen.Paginas
     {
         public Navigation()
         {
-            Page starup = new LogIn();
-            PushAsync(starup);
+            Page startup = new LogIn();
+            PushAsync(startup);
             var icon = "favicon.ico";
-            NavigationPage.SetTitleIcon(starup, icon);
+            NavigationPage.SetTitleIcon(startup, icon);
         }
     }
 }

@@ -68,7 +68,7 @@ namespace FentaFen.Paginas
 			lblRespuesta = new Label { AutomationId = "lblRespuestaAtc", Text = "", HorizontalOptions = LayoutOptions.CenterAndExpand, TextColor = Color.Blue, FontSize = 15 };
 			// These loads are async void and are not awaited. The constructor finishes before the
 			// pickers are filled, and an error while loading is shown by the load in an alert.
-			cargaProrgrams();
+			cargaPrograms();
 			cargaResellers();
 
 			pckPicker.SelectedIndexChanged += (sender, args) =>
@@ -211,9 +211,9 @@ namespace FentaFen.Paginas
 			// Picker items are built as "ID-NAME", so the text before the first '-' is the numeric
 			// ID. For example, "12-Norte" gives 12. A non-numeric prefix makes Convert.ToInt32
 			// throw here.
-			var P = Convert.ToInt32(program.Split('-')[0]);
-			var R = Convert.ToInt32(reseller.Split('-')[0]);
-			var mensaje = await servicioCupon.registrarCodigoBarraAtc(cupon, P, user,R);
+			var programId = Convert.ToInt32(program.Split('-')[0]);
+			var resellerId = Convert.ToInt32(reseller.Split('-')[0]);
+			var mensaje = await servicioCupon.registrarCodigoBarraAtc(cupon, programId, user,resellerId);
 
 			// Only a message that contains "Aprobado" is shown in blue. Every other message is
 			// shown in red.
@@ -292,7 +292,7 @@ namespace FentaFen.Paginas
 
 		}
 
-		private async void cargaProrgrams()
+		private async void cargaPrograms()
 		{
 
 			try

@@ -49,7 +49,7 @@ namespace FentaFen.Paginas
             };
             // Loading is fire-and-forget, so the constructor returns before the picker is filled
             // and items appear once the service replies, or an alert shows why they can't.
-            cargaProrgrams();
+            cargaPrograms();
             lblRespuesta = new Label
             {
                 AutomationId = "lblRespuesta",
@@ -150,8 +150,8 @@ namespace FentaFen.Paginas
                     // Picker items are built as "ID-NAME", so the text before the first hyphen is
                     // the numeric program id; for "12-Verano" this yields 12. A name that contains
                     // hyphens still parses, since only index 0 is read.
-                    int describ = Convert.ToInt32(program.Split('-')[0]);
-                    var res = await cbs.registrarCodigoBarraUser(codigo, describ, user);
+                    int programId = Convert.ToInt32(program.Split('-')[0]);
+                    var res = await cbs.registrarCodigoBarraUser(codigo, programId, user);
                     // Approval is detected only by the word "Aprobado" anywhere in the server
                     // text; any other answer, including an error message, is shown in red.
                     if (!res.Contains("Aprobado"))
@@ -205,7 +205,7 @@ namespace FentaFen.Paginas
             };
             await Navigation.PushAsync(scanPage);
         }
-        async void cargaProrgrams()
+        async void cargaPrograms()
         {
             try
             {

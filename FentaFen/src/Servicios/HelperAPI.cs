@@ -103,11 +103,11 @@ namespace FentaFen.Servicios
         {
             try
             {
-                System.Net.Http.HttpClient instance = new System.Net.Http.HttpClient(new ModernHttpClient.NativeMessageHandler());
-                instance.BaseAddress = new Uri(BaseAddress);
+                System.Net.Http.HttpClient oRequestClient = new System.Net.Http.HttpClient(new ModernHttpClient.NativeMessageHandler());
+                oRequestClient.BaseAddress = new Uri(BaseAddress);
 
                 var stringContent = new StringContent(request);
-                var response = await instance.PostAsync("api/Barcode/", stringContent).ConfigureAwait(false);
+                var response = await oRequestClient.PostAsync("api/Barcode/", stringContent).ConfigureAwait(false);
                 if (response.IsSuccessStatusCode)
                 {
                     var data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
