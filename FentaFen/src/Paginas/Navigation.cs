@@ -8,8 +8,7 @@ namespace FentaFen.Paginas
         {
             Page startup = new LogIn();
             PushAsync(startup);
-            var icon = "favicon.ico";
-            NavigationPage.SetTitleIcon(startup, icon);
+            NavigationPage.SetTitleIcon(startup, "favicon.ico");
         }
     }
 }

@@ -25,8 +25,7 @@ namespace FentaFen.Paginas
         public RegBarcodeUser(int id)
         {
             user = id;
-            string logo = "favicon.ico";
-            NavigationPage.SetTitleIcon(this, logo);
+            NavigationPage.SetTitleIcon(this, "favicon.ico");
             var logoImg = new Image
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -179,7 +178,7 @@ namespace FentaFen.Paginas
             opts.TryHarder = true;
             // A null overlay makes the scanner page use its default overlay with the top and
             // bottom texts set below.
-            var scanPage = new ZXingScannerPage(opts, (View)null);
+            var scanPage = new ZXingScannerPage(opts, null);
             scanPage.DefaultOverlayTopText = "Alinea el código de barra";
             scanPage.DefaultOverlayBottomText = "El escaneo se realizará automaticamente";
             scanPage.OnScanResult += (result) =>

@@ -13,8 +13,7 @@ namespace FentaFen.Servicios
             var requestResult = await oHelperAPI.ClientRequestGetAuth("api/Atc",user,psw);            
             if (requestResult)
             {
-                var _Dato = Convert.ToBoolean(oHelperAPI.Mensaje);
-                return _Dato;
+                return Convert.ToBoolean(oHelperAPI.Mensaje);
             }
             else
             {

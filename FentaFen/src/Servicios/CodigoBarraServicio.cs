@@ -16,7 +16,7 @@ namespace FentaFen.Servicios
                 program = program,
                 user = user
             });
-            var requestResult = await oHelperAPI.ClientePostBarCode(regBarCode);
+            await oHelperAPI.ClientePostBarCode(regBarCode);
 
             return oHelperAPI.Mensaje;
         }
@@ -31,7 +31,7 @@ namespace FentaFen.Servicios
                 atc = atc,
                 reseller = reseller
             });
-            var requestResult = await oHelperAPI.ClientePostBarCode(regBarCode);
+            await oHelperAPI.ClientePostBarCode(regBarCode);
 
             return oHelperAPI.Mensaje;
         }

@@ -15,8 +15,7 @@ namespace FentaFen.Servicios
             var requestResult = await oHelperAPI.ClientRequestGet("api/Program");
             if (requestResult)
             {
-                var _ListDato = JsonConvert.DeserializeObject<List<CATT_PROGRAM_DTO>>(oHelperAPI.Mensaje);
-                return _ListDato;
+                return JsonConvert.DeserializeObject<List<CATT_PROGRAM_DTO>>(oHelperAPI.Mensaje);
             }
             else
             {

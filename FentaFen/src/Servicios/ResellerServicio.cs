@@ -15,8 +15,7 @@ namespace FentaFen.Servicios
             var requestResult = await oHelperAPI.ClientRequestGetResellers("api/Reseller", id);
             if (requestResult)
             {
-                var _ListDato = JsonConvert.DeserializeObject<List<CATT_RESELLER_DTO>>(oHelperAPI.Mensaje);
-                return _ListDato;
+                return JsonConvert.DeserializeObject<List<CATT_RESELLER_DTO>>(oHelperAPI.Mensaje);
             }
             else
             {
