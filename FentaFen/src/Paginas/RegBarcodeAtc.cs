@@ -3,22 +3,11 @@ using FentaFen.Controles;
 using FentaFen.Servicios;
 using Newtonsoft.Json;
 using System;
-
 using System.Collections.Generic;
-
-
-
 using System.Linq;
-
-
 using System.Net.Http;
-
-
 using Xamarin.Forms;
-
-
 using ZXing.Mobile;
-
 using ZXing.Net.Mobile.Forms;
 
 namespace FentaFen.Paginas
@@ -89,7 +78,6 @@ namespace FentaFen.Paginas
 				}
 			};
 
-
 			CodigoBarra = new Entry { AutomationId = "txtCodigoBarraAtc", Placeholder = "Cupón", VerticalOptions = LayoutOptions.Start, HorizontalOptions = LayoutOptions.CenterAndExpand, PlaceholderColor = Color.Gray, TextColor = Color.Black, FontSize = 30, WidthRequest = 280, BackgroundColor = Color.FromHex("#FAFAFA") };
 			var btnEscaner = new Image
 			{
@@ -104,9 +92,6 @@ namespace FentaFen.Paginas
 			tapEscaner.Tapped += btnEscanearTapped;
 			btnEscaner.GestureRecognizers.Add(tapEscaner);
 
-
-
-
 			var btnRegistrar = new Button
 			{
 				AutomationId = "btnRegistrarAtc", Text = "Registrar", VerticalOptions = LayoutOptions.CenterAndExpand, HorizontalOptions = LayoutOptions.CenterAndExpand, BackgroundColor = Color.FromHex("#f49131"), FontAttributes = FontAttributes.Bold, FontSize = 20
@@ -114,11 +99,7 @@ namespace FentaFen.Paginas
 
 			btnRegistrar.Clicked += OnButtonClicked;
 
-
-
-
 			var slPickers = new StackLayout { Padding = new Thickness(10, 10,10, 20), Orientation = StackOrientation.Vertical, Children = { pckPickerReseller,pckPicker } };
-
 
 			var slCampo = new StackLayout
 			{
@@ -127,7 +108,6 @@ namespace FentaFen.Paginas
 
 				Children = { CodigoBarra, btnEscaner }
 			};
-
 
 			var slImagenes = new StackLayout
 			{
@@ -171,8 +151,6 @@ namespace FentaFen.Paginas
 			Content = mainLayout;
 		}
 
-   
-
 		async void OnButtonClicked(object sender, EventArgs e)
 		{
 
@@ -198,7 +176,6 @@ namespace FentaFen.Paginas
 				pckPickerReseller.Focus();
 				return;
 			}
-
 
 			var btn = (Button)sender;
 			procesando.IsRunning = true;
@@ -235,8 +212,6 @@ namespace FentaFen.Paginas
 			procesando.IsRunning = false;
 
 		}
-
-
 
 		async void btnEscanearTapped(object sender, EventArgs e)
 		{
@@ -288,8 +263,6 @@ namespace FentaFen.Paginas
 				await DisplayAlert("Error", oError.Message, "Aceptar");
 			}
 
-
-
 		}
 
 		private async void cargaPrograms()
@@ -311,13 +284,8 @@ namespace FentaFen.Paginas
 				await DisplayAlert("Error", oError.Message, "Aceptar");
 			}
 
-
-
 		}
 
 	}
-
-
-
 
 }
