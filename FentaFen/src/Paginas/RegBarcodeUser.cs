@@ -88,9 +88,9 @@ namespace FentaFen.Paginas
             };
             escanear.Source = "scan.png";
 
-            var barcodeProcess = new TapGestureRecognizer();
-            barcodeProcess.Tapped += btnEscanearTapped;
-            escanear.GestureRecognizers.Add(barcodeProcess);
+            var tapEscaner = new TapGestureRecognizer();
+            tapEscaner.Tapped += btnEscanearTapped;
+            escanear.GestureRecognizers.Add(tapEscaner);
             var btnRegistrar = new Button { AutomationId = "btnRegistrarUser", VerticalOptions = LayoutOptions.CenterAndExpand, Text = "Registrar", HorizontalOptions = LayoutOptions.CenterAndExpand, BackgroundColor = Color.FromHex("#f49131"), FontAttributes = FontAttributes.Bold, FontSize = 20 };
             btnRegistrar.Clicked += OnButtonClicked;
             StackLayout cpDatosBarra = new StackLayout { Padding = new Thickness(10, 10, 10, 20),VerticalOptions=LayoutOptions.StartAndExpand ,Orientation = StackOrientation.Vertical, Children = { CodigoBarra, escanear } };
